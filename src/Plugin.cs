@@ -82,14 +82,14 @@ namespace FerrymanSpoon
 		public static void ObjectReplace(Transform masterTransform, Vector3 position, Quaternion rotation, Vector3 scale, GameObject obj, Texture texture)
 		{
 			Debug.Log(spoonTexture);
-			GameObject beatenInBeigeColour = UnityEngine.Object.Instantiate(spoonObj, masterTransform);
-			beatenInBeigeColour.active = true;
-			beatenInBeigeColour.transform.localRotation = rotation;
-			beatenInBeigeColour.transform.localPosition = position;
-			beatenInBeigeColour.transform.localScale = scale;
+			GameObject spoon = UnityEngine.Object.Instantiate(spoonObj, masterTransform);
+			spoon.active = true;
+			spoon.transform.localRotation = rotation;
+			spoon.transform.localPosition = position;
+			spoon.transform.localScale = scale;
 			// Setting .material gives this renderer its own material instance, so the texture
 			// change does not touch the shared bundle material.
-			beatenInBeigeColour.GetComponentInChildren<Renderer>().material.mainTexture = spoonTexture;
+			spoon.GetComponentInChildren<Renderer>().material.mainTexture = spoonTexture;
 		}
 	}
 }
